@@ -46,8 +46,7 @@ public class ScoreController : MonoBehaviour
 	//Gets the HUD and High Score.
 	void Start()
 	{
-		// Reads back the value Update writes every frame under the same key, so it holds the last
-		// frame's score, not a separate best.
+		// Reads back the high score that Update saves under the same key.
 		highScore = PlayerPrefs.GetInt("Player Score");
 		theHUD = GameObject.Find("Camera").GetComponent<HUD>();
 		if (!theHUD)
@@ -67,7 +66,7 @@ public class ScoreController : MonoBehaviour
 			highScore = score;
 		}
 
-		PlayerPrefs.SetInt("Player Score", score);
+		PlayerPrefs.SetInt("Player Score", highScore);
 
 		if (points != 0)
 		{

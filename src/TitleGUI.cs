@@ -496,26 +496,25 @@ public class TitleGUI : MonoBehaviour {
 				audio.Play();
 			}
 			
-			// These labels do not follow the order of the levels that APPLY sets for the same
-			// index.
+			// Each label names the level that APPLY sets for the same index.
 			if (quality == 1)
-			{
-				GUI.Label(new Rect(610, 240, 350, 40), "Simple");
-			}
-			
-			if (quality == 2)
-			{
-				GUI.Label(new Rect(610, 240, 350, 40), "Good");
-			}
-			
-			if (quality == 3)
 			{
 				GUI.Label(new Rect(610, 240, 350, 40), "Fastest");
 			}
 			
-			if (quality == 4)
+			if (quality == 2)
 			{
 				GUI.Label(new Rect(610, 240, 350, 40), "Fast");
+			}
+			
+			if (quality == 3)
+			{
+				GUI.Label(new Rect(610, 240, 350, 40), "Simple");
+			}
+			
+			if (quality == 4)
+			{
+				GUI.Label(new Rect(610, 240, 350, 40), "Good");
 			}
 			
 			if (quality == 5)
