@@ -46,11 +46,10 @@ namespace UnityEngine
         public override string ToString() { return string.Format("({0}, {1}, {2}, {3})", x, y, width, height); }
     }
 
-    // The GUI matrix; this stand-in keeps only a rotation about a pivot.
+    // The GUI matrix; this stand-in keeps only the angle of its rotation.
     public struct Matrix4x4
     {
         internal float angle;
-        internal Vector2 pivot;
     }
 
     public static class Mathf
