@@ -24,9 +24,7 @@ public class AoERange : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-            // Follows the player every frame, so the offset set in Start only holds until the
-            // first Update.
-            transform.position = target.position; //keep transform in line with the player
+            transform.position = target.position - new Vector3(0, 1, 0); //keep transform in line with the player
             if(canGrow){ //if the last grow tick is a set interval away, change the canGrow
                 canGrow = false;
 			gTimer = Time.time; //update time from last grow tick
@@ -49,12 +47,10 @@ public class AoERange : MonoBehaviour {
                     if(hit.name != "Terrain" && hit.tag != "Player" && hit.rigidbody) //for all non terrain, player and rigidbody colliders
                     {
                         Debug.LogError("You hit me: " + hit.name);
-                        // Not normalized, so farther objects get a larger push: at distance 5 the
-                        // force is 5 * 200 = 1000.
                         direction = hit.transform.position - transform.position; //get the vector for force push direction
                         // AddForce is applied every frame the object stays inside the sphere, so
                         // the push accumulates over the growth frames.
-                        hit.attachedRigidbody.AddForce(direction*power); //push the hit objects
+                        hit.attachedRigidbody.AddForce(direction.normalized*power); //push the hit objects
                     }
                 }
             }else{

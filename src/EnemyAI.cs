@@ -265,9 +265,7 @@ public class EnemyAI : MonoBehaviour {
 		if(wanderTimer < max && Vector3.Distance(transform.position, Target.transform.position) < LOOK_DISTANCE + 20){ //until max is reached or to far away (escaped)
 			wanderTimer++;
 			transform.position = Vector3.MoveTowards(transform.position, direc, 1.5f*moveSpeed*Time.deltaTime); //move towards position quickly
-			// Looks at the doubled world point, not along a direction, so the facing depends on
-			// where the enemy is in the world.
-			transform.LookAt(direc*2); //look away from the player
+			transform.LookAt(transform.position*2 - Target.position); //look away from the player
 			if(wanderTimer >= max-2 || Vector3.Distance(transform.position, root) > radius){
                 Debug.Log("resetting");
                 wanderTimer = 0;
@@ -290,18 +288,18 @@ public class EnemyAI : MonoBehaviour {
 		float max = 30;
 		Vector3 root = startPosition;
 		if(radius != rad)
-            direc = new Vector3(transform.position.x - Target.position.x + Random.Range(-radius,radius), transform.position.y, transform.position.z - Target.position.z + Random.Range(-radius,radius)); //get some random to go away from
+            direc = new Vector3(2*transform.position.x - Target.position.x + Random.Range(-radius,radius), transform.position.y, 2*transform.position.z - Target.position.z + Random.Range(-radius,radius)); //get some random to go away from
 
 		radius = rad;
         if (wanderTimer < max && Vector3.Distance(transform.position, Target.transform.position) < LOOK_DISTANCE + 20){ //until time is over, or to far away
             wanderTimer++; //ensure up max once answered
 			transform.position = Vector3.MoveTowards(transform.position, direc, 1.5f*moveSpeed*Time.deltaTime); //move towards random position
-			transform.LookAt(direc*2);
+			transform.LookAt(transform.position*2 - Target.position);
 			if(wanderTimer >= max-2 || Vector3.Distance(transform.position, root) > radius){
 				Debug.Log("resetting");
 				wanderTimer = 0;
 				root = transform.position;
-                direc = new Vector3(transform.position.x - Target.position.x + Random.Range(-radius, radius), transform.position.y, transform.position.z - Target.position.z + Random.Range(-radius, radius)); //get the other direction to move to once past half obstruction
+                direc = new Vector3(2*transform.position.x - Target.position.x + Random.Range(-radius, radius), transform.position.y, 2*transform.position.z - Target.position.z + Random.Range(-radius, radius)); //get the other direction to move to once past half obstruction
 			}
 			
 			if(Vector3.Distance(transform.position, startPosition) > 30 || Vector3.Distance(Target.position, startPosition) > 70){

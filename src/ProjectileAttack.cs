@@ -9,6 +9,9 @@ public class projectileAttack : MonoBehaviour
 	private CharacterController charController;
 	private GameObject playerObj;
 	private float birth;
+	private float currRad = 1.0f;       // blast radius, grown while exploding
+	private bool whichFrame = true;
+	private float framTIme = 0f;
 	public Transform expl; 
     public bool isClone = true;
 
@@ -49,14 +52,10 @@ public class projectileAttack : MonoBehaviour
     void explode(){
         Vector3 v = transform.position;
         Debug.LogWarning("explode()");
-        // These locals restart on each call, so the sphere radius is 1.0 + 0.8 = 1.8 every frame.
         float explFreq = 0.00000001f;
         float rad = 8.0f;
         float explRate = 0.8f;
         float force = 500.0f;
-        float currRad = 1.0f;
-        bool whichFrame = true;
-        float framTIme = 0f;
         float testDist = 0;
         if (whichFrame)
         {
@@ -79,17 +78,15 @@ public class projectileAttack : MonoBehaviour
                     if (c.rigidbody)
                     {
                         Debug.LogError("You hit me: " + c.name);
-                        // The offset is not normalized, so force grows with distance: an object
-                        // 1.5 units away gets 750.
                         Vector3 t = c.transform.position - v;
-                        c.attachedRigidbody.AddForce(t * force);
+                        c.attachedRigidbody.AddForce(t.normalized * force);
                     }
                 }
             }
         }
         else
         {
-            Destroy(collider);
+            Destroy(gameObject);
         }
     }
 

@@ -169,9 +169,22 @@ public class JobTests : Play
 	}
 
 	[Fact]
+	public void standardEnemyRunsFromAFastPlayerClose()
+	{
+		run(startGame, "walk -0.3 0 46");
+		float x = GameObject.Find("Zombie 1").transform.position.x;
+		run("walk -0.3 0 4"); // 18 units a second, and within 15 of it
+		Assert.True(GameObject.Find("Zombie 1").transform.position.x < x);
+	}
+
+	[Fact]
 	public void grenadePushesPropsOutwardAndIsGoneAfterItsGrowth()
 	{
-		run(startGame, "frames 1", "grenade", "frames 10");
+		run(startGame, "frames 1", "grenade", "frames 3");
+		float near = Vector3.Distance(script<Rigidbody>("Wood Box").velocity, Vector3.zero);
+		Assert.True(near > 0);
+		Assert.Equal(near, Vector3.Distance(script<Rigidbody>("Stone Block").velocity, Vector3.zero), 3);
+		run("frames 7");
 		Assert.True(GameObject.Find("Grenade"));
 		Assert.True(script<Rigidbody>("Wood Box").velocity.x > 0);
 		Assert.True(script<Rigidbody>("Metal Crate").velocity.x < 0);
@@ -181,13 +194,15 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void projectileFiredAfter5SecondsExplodesAndGoesWhenAContactEnds()
+	public void projectileFiredAfter5SecondsExplodesGrowingAndGoesAfterItsBlast()
 	{
 		run(startGame, "walk 0.1 0 40", "frames 300", "fire", "frames 290");
 		Assert.Equal(Vector3.zero, script<Rigidbody>("Wood Box").velocity);
 		run("frames 20");
 		Assert.True(script<Rigidbody>("Wood Box").velocity.x > 0);
-		run("touch Projectile", "frames 1");
+		Assert.True(GameObject.Find("Projectile"));
+		run("frames 20");
+		Assert.True(script<Rigidbody>("Stone Block").velocity.z > 0);
 		Assert.False(GameObject.Find("Projectile"));
 	}
 }
