@@ -30,7 +30,7 @@ public class EnemyAI : MonoBehaviour {
 	private Vector3 root;
 	private Vector3 direc;
     private float hitTimer;
-    private GameObject temp;
+    private GameObject terrain;
     private GameObject HUD;
     private SoundControl soundCont;
 
@@ -42,7 +42,7 @@ public class EnemyAI : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		temp = GameObject.FindWithTag("Terrain"); //get terrain objectS
+		terrain = GameObject.FindWithTag("Terrain"); //get terrain object
         Target = GameObject.FindWithTag("Player").transform; //gets player object
         HUD = GameObject.Find("Camera");
         soundCont = GameObject.Find("SoundController").GetComponent<SoundControl>(); //sound controller scripts
@@ -107,7 +107,7 @@ public class EnemyAI : MonoBehaviour {
             else if (_type == 2 && dist < LOOK_DISTANCE){ //if hard enemy, move towards player relentlessly
                 // At exactly MOVE_MAX neither branch runs.
                 if (dist > MOVE_MAX){
-                    wander(root, 10); //if between elhard and MOVE_MAX, wander
+                    wander(root, 10); //if between LOOK_DISTANCE and MOVE_MAX, wander
                 }
                 else if (dist < MOVE_MAX){
                 attack(); //in attack range, attack
@@ -327,16 +327,16 @@ public class EnemyAI : MonoBehaviour {
             Vector3 tempAng = new Vector3(1,0,1); //default vector temp angle
             Vector3 tempAngX = new Vector3(1, 0, 0); //x angle
             Vector3 tempAngZ = new Vector3(0, 0, 1); //z angle
-            Vector3 tempAir = Target.transform.forward; //get player forward for favoring dash angle
+            Vector3 playerForward = Target.transform.forward; //get player forward for favoring dash angle
 
             //test forward x angle, if player is facing that way, favor it
-            if (tempAir.x > tempAng.x)
+            if (playerForward.x > tempAng.x)
                 tempAng = transform.TransformDirection(tempAngX);
             else
                 tempAng = transform.TransformDirection(-tempAngX);
 
             //test forward z angle, if player is facing that way, favor it
-            if (tempAir.z > tempAng.z)
+            if (playerForward.z > tempAng.z)
                 tempAng += transform.TransformDirection(tempAngZ);
             else
                 tempAng += transform.TransformDirection(-tempAngZ);

@@ -4,19 +4,19 @@ public class projectileAttack : MonoBehaviour
 {
 	public Transform p;
 	private Rigidbody body;             // object rigidbody: body
-	private GameObject temp;            // place holder game object: temp
+	private GameObject terrain;         // the terrain object
 	private tpController tpController;
 	private CharacterController charController;
 	private GameObject playerObj;
 	private float birth;
 	private float currRad = 1.0f;       // blast radius, grown while exploding
 	private bool whichFrame = true;
-	private float framTIme = 0f;
+	private float frameTime = 0f;
 	public Transform expl; 
     public bool isClone = true;
 
 	void Start () {
-		temp = GameObject.FindWithTag("Terrain");
+		terrain = GameObject.FindWithTag("Terrain");
         body = collider.attachedRigidbody;
         birth = Time.time;
 
@@ -60,10 +60,10 @@ public class projectileAttack : MonoBehaviour
         if (whichFrame)
         {
             whichFrame = false;
-            framTIme = Time.time;
+            frameTime = Time.time;
             currRad = currRad + explRate;
         }
-        if(Time.time - framTIme > explFreq)
+        if(Time.time - frameTime > explFreq)
         {
             whichFrame = true;
         }
@@ -96,7 +96,7 @@ public class projectileAttack : MonoBehaviour
 	void OnCollisionStay(Collision collision){
         Debug.Log("MID-COLLISION");
 	}
-    void OnCollisionExit(Collision coliision)
+    void OnCollisionExit(Collision collision)
     {
         Debug.Log("exiting collision");
 

@@ -18,7 +18,7 @@ public class TitleGUI : MonoBehaviour {
 	public Texture2D title_backdrop7;
 	public Texture2D title_backdrop8;
 	
-	private float timer1;
+	private float introTimer;
 	
 	private bool isLoading;
 	/// <summary>
@@ -108,13 +108,13 @@ public class TitleGUI : MonoBehaviour {
 		{
 			// Counts GUI calls, not time, since OnGUI can run several times a frame; after 1060
 			// calls the intro image changes, and after 1080 the main menu image appears.
-			timer1 += 0.01f;
-			if (timer1 > 10.6)
+			introTimer += 0.01f;
+			if (introTimer > 10.6)
 			{
 				title_backdrop1 = title_backdrop2;
 			}
 			
-			if (timer1 > 10.8)
+			if (introTimer > 10.8)
 			{
 				title_backdrop1 = title_backdrop3;
 				screen = 1;
