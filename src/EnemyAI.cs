@@ -344,7 +344,7 @@ public class EnemyAI : MonoBehaviour {
             tempAng *= moveSpeed/2*Time.deltaTime; //add temp angle to total rotation
 
             // Keeps the enemy's own height, so the dash only moves it across the ground plane.
-            transform.position = Vector3.MoveTowards(new Vector3(transform.position.x, transform.position.y, transform.position.z),
+            transform.position = Vector3.MoveTowards(transform.position,
                                                      new Vector3(Target.position.x,transform.position.y,Target.position.z), moveSpeed*Time.deltaTime); //move towards the player
         }
 	}

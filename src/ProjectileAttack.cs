@@ -56,7 +56,6 @@ public class projectileAttack : MonoBehaviour
         float rad = 8.0f;
         float explRate = 0.8f;
         float force = 500.0f;
-        float testDist = 0;
         if (whichFrame)
         {
             whichFrame = false;

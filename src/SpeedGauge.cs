@@ -33,7 +33,7 @@ public class SpeedGauge : MonoBehaviour
     {
         // The centre sits at 90% of the width and 87% of the height, with a 128 pixel box around
         // it.
-        pos = new Vector2((float)Screen.width*0.9f, (float)Screen.height*0.87f);
+        pos = new Vector2(Screen.width*0.9f, Screen.height*0.87f);
         rect = new Rect(pos.x - size.x * 0.5f, pos.y - size.y * 0.5f, size.x, size.y);
         pivot = new Vector2(rect.xMin + rect.width * 0.5f, rect.yMin + rect.height * 0.5f);
     }

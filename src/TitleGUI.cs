@@ -102,7 +102,7 @@ public class TitleGUI : MonoBehaviour {
 		GUIStyle mBackdrop = new GUIStyle();
 		// title_backdrop1 is the texture drawn now, and each page switch replaces it.
 		mBackdrop.normal.background = title_backdrop1;
-		GUI.Label(new Rect(0, 0, (float)Screen.width, (float)Screen.height), string.Empty, mBackdrop);
+		GUI.Label(new Rect(0, 0, Screen.width, Screen.height), string.Empty, mBackdrop);
 		
 		if (screen == 0)
 		{
