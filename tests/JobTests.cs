@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// One test a job, numbered as in the plan.
+// One test a job.
 public class JobTests : Play
 {
 	[Fact]
